@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Hedgehog : Animal
+{
+	void Start()
+	{
+		walkAble = true;
+		actionAble = true;
+		interactAble = true;
+		isKingAnimal = false;
+		
+		currentState = AnimalManager.State.Idle;
+		nextState = currentState;
+		
+		// Checks every 7 to 12 seconds; the speed is 2 or 3 and it always starts facing left.
+		counterStop = Random.Range (7, 13);
+		speed = Random.Range (2, 4);
+		
+		int randomint = Random.Range (0, 1);
+		if (randomint == 0) {
+			animator.SetBool ("left", true);
+			left = true;
+		} else {
+			animator.SetBool ("left", false);
+			left = false;
+		}
+		
+	}
+	
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Stationary king animal with a fixed stop counter instead of a random one.
+/// </summary>
+public class PlatypusKing : Animal {
+
+	void Start () {
+		interactAble = true;
+		walkAble = false;
+		actionAble = false;
+		
+		isKingAnimal = true;
+		
+		currentState = AnimalManager.State.Idle;
+		nextState = currentState;
+		
+		counterStop = 7f;
+	}
+}

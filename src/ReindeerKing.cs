@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Stationary king animal.
+/// </summary>
+public class ReindeerKing : Animal {
+
+	
+	void Start () {
+		walkAble = false;
+		actionAble = false;
+		interactAble = true;
+		
+		isKingAnimal = true;
+		
+		currentState = AnimalManager.State.Idle;
+		nextState = currentState;
+		
+		// The maximum is exclusive, so this gives 8 or 9.
+		counterStop = Random.Range(8, 10);
+	}
+}

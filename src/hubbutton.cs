@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads the hub when this object is clicked; needs a collider.
+/// </summary>
+public class hubbutton : MonoBehaviour {
+
+	public 	hubbutton()
+	{
+
+	}
+	
+	void OnMouseDown()
+	{
+		GameStateManager.Instance.LoadLand("hub");
+	}
+
+}
