@@ -87,7 +87,7 @@ public class Animal : MonoBehaviour
 			if (counter > counterStop) {
 				// A new state is drawn only when none is pending, so a tap's Interaction is kept;
 				// a pending Walk is kept too.
-				if (nextState == currentState && nextState != AnimalManager.State.Walk) {
+				if (nextState == currentState && nextState != AnimalManager.State.Walking) {
 					nextState = AnimalManager.Instance.StateMachine (currentState);
 				}
 						
@@ -97,17 +97,17 @@ public class Animal : MonoBehaviour
 					nextState = AnimalManager.State.Idle;
 				}
 						
-				if (!walkAble && nextState == AnimalManager.State.Walk) {
+				if (!walkAble && nextState == AnimalManager.State.Walking) {
 					nextState = AnimalManager.State.Action;
 				}
 						
-				if (walkAble && nextState == AnimalManager.State.Walk && GameStateManager.Instance.GetCurrentLand (0) == "Berg") {
+				if (walkAble && nextState == AnimalManager.State.Walking && GameStateManager.Instance.GetCurrentLand (0) == "Berg") {
 					nextState = AnimalManager.State.Idle;
 				}
 						
 						
-				if (currentState == AnimalManager.State.Walk) {
-					if (nextState == AnimalManager.State.Walk) {
+				if (currentState == AnimalManager.State.Walking) {
+					if (nextState == AnimalManager.State.Walking) {
 						animator.SetBool ("walking", false);
 						walkingSound.Stop ();
 						snowwalkingSound.Stop();
@@ -123,7 +123,7 @@ public class Animal : MonoBehaviour
 				}
 						
 				if (nextState != currentState) {
-					if (currentState == AnimalManager.State.Walk) {
+					if (currentState == AnimalManager.State.Walking) {
 						animator.SetBool ("walking", false);
 					}
 							
@@ -137,7 +137,7 @@ public class Animal : MonoBehaviour
 					// The action sound plays on every state change, not only when entering Action.
 					actionSound.Play ();
 						
-					if (nextState == AnimalManager.State.Walk) {
+					if (nextState == AnimalManager.State.Walking) {
 						// 0 means left, 1 means right.
 						int leftRight = Random.Range (0, 2);
 						if (leftRight == 1) {
@@ -179,7 +179,7 @@ public class Animal : MonoBehaviour
 	}
 	protected void Move()
 	{
-		if (currentState == AnimalManager.State.Walk) {
+		if (currentState == AnimalManager.State.Walking) {
 			if (left) {
 				transform.position += Vector3.left * speed * Time.deltaTime;
 			}
@@ -223,7 +223,7 @@ public class Animal : MonoBehaviour
 			
 	public void Collision(string collider, bool enter)
 	{
-		if (collider == "Above Middleground Collider" && currentState == AnimalManager.State.Walk && enter) {
+		if (collider == "Above Middleground Collider" && currentState == AnimalManager.State.Walking && enter) {
 			if (left) {
 				left = false;
 			}
@@ -245,7 +245,7 @@ public class Animal : MonoBehaviour
 			}
 		}
 	
-		if (collider == "Middleground" && !enter && currentState == AnimalManager.State.Walk) {
+		if (collider == "Middleground" && !enter && currentState == AnimalManager.State.Walking) {
 			// On leaving the middleground the animal turns back toward x = 0.
 			if (transform.position.x < 0) {
 				left = false;
@@ -263,7 +263,7 @@ public class Animal : MonoBehaviour
 	/// </summary>
 	void OnMouseDown()
 	{
-		if (currentState != AnimalManager.State.Walk && interactAble) {
+		if (currentState != AnimalManager.State.Walking && interactAble) {
 			if (!isKingAnimal || !playerNear) {
 				animator.SetTrigger ("interaction");
 				nextState = AnimalManager.State.Interaction;	
@@ -274,7 +274,7 @@ public class Animal : MonoBehaviour
 			}				
 		}
 		
-		if (currentState != AnimalManager.State.Walk && interactAble && !isKingAnimal && playerNear) {
+		if (currentState != AnimalManager.State.Walking && interactAble && !isKingAnimal && playerNear) {
 			animator.SetTrigger ("interaction");
 			nextState = AnimalManager.State.Interaction;	
 			

@@ -283,7 +283,7 @@ public class BarmarkManager : LandBase {
 				Seed.SetActive(leftMachineOn);
 			}
 			else if(leftLand == "Snow" && rightMachineOn != leftMachineOn) {
-				Seed.SetActive(rightMachineOn);
+				Seed.SetActive(leftMachineOn);
 			}
 		}
 		// The Magnet is set a second time here, with the left neighbour taking priority. This

@@ -172,7 +172,7 @@ public class MineralManager : LandBase
 				Water.SetActive (rightMachineOn);
 			}
 			
-			if (leftLand == "Berg" && rightLand != "Barmark" && leftLand != "Snow") {
+			if (leftLand == "Berg" && rightLand != "Barmark" && rightLand != "Snow") {
 				Water.SetActive (leftMachineOn);
 			}
 			else if (leftLand == "Berg" && rightMachineOn != leftMachineOn)
