@@ -140,8 +140,8 @@ public class MineralManager : LandBase
 			if (rightLand == "Dessert") {
 				Fog.SetActive (rightMachineOn);
 				// In this branch rightLand is "Dessert", so only a running Kalhygge on the left
-				// can start the wind.
-				if (rightLand == "Kalhygge" && rightMachineOn || leftLand == "Kalhygge" && leftMachineOn) {
+				// can start the wind, while the Dessert machine is on (the fog shows).
+				if (leftLand == "Kalhygge" && leftMachineOn && rightMachineOn) {
 					Fog.GetComponentInChildren<Animator>().SetBool("Wind", true);
 				}
 				else 
@@ -152,8 +152,8 @@ public class MineralManager : LandBase
 			else if (leftLand == "Dessert") {
 				Fog.SetActive (leftMachineOn);
 				// In this branch leftLand is "Dessert", so only a running Kalhygge on the right
-				// can start the wind.
-				if (rightLand == "Kalhygge" && rightMachineOn || leftLand == "Kalhygge" && leftMachineOn) {
+				// can start the wind, while the Dessert machine is on (the fog shows).
+				if (rightLand == "Kalhygge" && rightMachineOn && leftMachineOn) {
 					Fog.GetComponentInChildren<Animator>().SetBool("Wind", true);
 				}
 				else{

@@ -188,9 +188,9 @@ public class SkogManager : LandBase {
 				
 				Fog.SetActive(rightMachineOn);
 
-				// The right land is already "Dessert" here, so only the left Kalhygge check can be
-				// true, and "Wind" is never cleared.
-				if ((rightLand == "Kalhygge" && rightMachineOn) || (leftLand == "Kalhygge" && leftMachineOn)) {
+				// The wind needs a running Kalhygge on the left and the Dessert machine on (the fog
+				// shows), and "Wind" is never cleared.
+				if (leftLand == "Kalhygge" && leftMachineOn && rightMachineOn) {
 
 					Fog.GetComponentInChildren<Animator>().SetBool("Wind", true);
 				}
@@ -204,8 +204,8 @@ public class SkogManager : LandBase {
 				
 				Fog.SetActive(leftMachineOn);
 
-				// Likewise, only the right Kalhygge check can be true in this branch.
-				if ((rightLand == "Kalhygge" && rightMachineOn) || (leftLand == "Kalhygge" && leftMachineOn)) {
+				// Likewise, with the Kalhygge on the right in this branch.
+				if (rightLand == "Kalhygge" && rightMachineOn && leftMachineOn) {
 
 					Fog.GetComponentInChildren<Animator>().SetBool("Wind", true);
 				}

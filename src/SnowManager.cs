@@ -113,9 +113,9 @@ public class SnowManager : LandBase {
 				Fog.SetActive(rightMachineOn);
 				FogFore.SetActive(rightMachineOn);
 
-				// The right land is already "Dessert" here, so only the left Kalhygge check can be
-				// true. "Wind" is never set back to false in this method.
-				if ((rightLand == "Kalhygge" && rightMachineOn) || (leftLand == "Kalhygge" && leftMachineOn)) {
+				// The wind needs a running Kalhygge on the left and the Dessert machine on (the fog
+				// shows). "Wind" is never set back to false in this method.
+				if (leftLand == "Kalhygge" && leftMachineOn && rightMachineOn) {
 
 					Fog.GetComponentInChildren<Animator>().SetBool("Wind", true);
 				}
@@ -130,8 +130,8 @@ public class SnowManager : LandBase {
 				Fog.SetActive(leftMachineOn);
 				FogFore.SetActive(leftMachineOn);
 				
-				// Likewise, only the right Kalhygge check can be true in this branch.
-				if ((rightLand == "Kalhygge" && rightMachineOn) || (leftLand == "Kalhygge" && leftMachineOn)) {
+				// Likewise, with the Kalhygge on the right in this branch.
+				if (rightLand == "Kalhygge" && rightMachineOn && leftMachineOn) {
 
 					Fog.GetComponentInChildren<Animator>().SetBool("Wind", true);
 				}

@@ -132,6 +132,7 @@ public class LandTests
 	[InlineData ("Berg Snow Mineral", "101", "WaterDrill Drill Water", "Seed")]
 	[InlineData ("Barmark Snow Cave", "101", "Snow SnowBackdrop LampBD", "SnowAboveMidCollide dunkel norrsken")]
 	[InlineData ("Dessert Snow Kalhygge", "101", "Fog.Wind FogFore PaperPlaneParent.go", "")]
+	[InlineData ("Kalhygge Snow Dessert", "110", "PaperPlaneParent.go DomherreSnow(Clone)", "Fog FogFore")]
 	[InlineData ("Skog Snow Cave", "010", "Seed Seed1 Seed2 Seed3 dunkel norrsken DomherreSnow(Clone)", "Magnet LampBD")]
 	[InlineData ("Kalhygge Skog Cave", "111", "Magnet ForestBird1.FlyAway BirdCage.Open Stone1.rise Lamp PaperPlaneParent.go", "")]
 	[InlineData ("Mineral Skog Dessert", "101", "Drill Fog", "Magnet")]
