@@ -270,6 +270,18 @@ public static class Game
 		landScript.land = land;
 		landScript.playerStartPos = Make ("playerStartPos", -4, -3, -5, manager).transform;
 		Placeholders (landScript, 4);
+		// The walkable ground: the player stops when it leaves the trigger, and walkers turn back
+		// when their AnimCol has left the inner box, so that they still stand on the ground.
+		GameObject middle = Make ("Middleground", 0, -2, 1);
+		Box (middle, 32, 5, true);
+		Box (middle, 30, 5, false);
+		// The space blocker stands at the animals' height, between the others and the king pair.
+		FieldInfo blocker = script.GetField ("SpaceBlocker");
+		if (blocker != null) {
+			GameObject space = (GameObject)blocker.GetValue (landScript);
+			space.transform.position = new Vector3 (2, -1, 2);
+			Box (space, 1, 1, true);
+		}
 		foreach (string part in new[] { "SnowAboveMid", "KalhyggeAboveMid" }) {
 			GameObject above = GameObject.Find (part);
 			if (above != null) {
@@ -353,7 +365,8 @@ public static class Game
 		animal.AddComponent<Rigidbody2D> ();
 		Box (animal, 1, 1, false);
 		animal.AddComponent<Renderer> ();
-		Box (Make ("AnimCol", x, -1, -1, animal), 1.2f, 1.2f, true).gameObject.AddComponent<AnimCol> ();
+		// Not a trigger: AnimCol hears leaving the Middleground's inner box as a collision.
+		Box (Make ("AnimCol", x, -1, -1, animal), 1.2f, 1.2f, false).gameObject.AddComponent<AnimCol> ();
 		if (type.EndsWith ("King")) {
 			GameObject near = Make ("KingCollider", x, -1, -1, animal);
 			Box (near, 3, 2, true);

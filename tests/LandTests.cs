@@ -69,7 +69,8 @@ public class LandTests
 		Play.Enter ("Snow", "Barmark", "Skog", "001", "Salamander");
 		BarmarkManager land = Play.Get<BarmarkManager> ("BarmarkLand");
 		Assert.Equal (new object[] { "Snow", "Skog", false, false, true }, new object[] { land.leftLand, land.rightLand, land.machineOn, land.leftMachineOn, land.rightMachineOn });
-		Assert.Equal (new Vector3 (-4, -3, -5), Player.position);
+		// Placed at playerStartPos; entering the Middleground puts the player at z -2.
+		Assert.Equal (new Vector3 (-4, -3, -2), Player.position);
 		FollowPlayer follow = Play.Get<FollowPlayer> ("Main Camera");
 		Assert.Equal (new[] { -9, 9.5f, -4 }, new[] { follow.minX, follow.maxX, follow.transform.position.x });
 		Assert.All (new[] { "Meercat", "ScoutMeercat", "KiwiBird", "SalamanderKing", "Salamander" }, a => Assert.NotNull (Play.Find (a + "Barmark(Clone)")));
@@ -160,6 +161,22 @@ public class LandTests
 			Assert.False (Shown (part), part);
 		}
 		Assert.Empty (Engine.errors);
+	}
+
+	[Fact]
+	public void WalkerTurnsBackAtTheMiddlegroundsEdge ()
+	{
+		Play.Enter ("Snow", "Barmark", "Skog");
+		Animal meercat = Play.Get<Animal> ("MeercatBarmark(Clone)");
+		float x = meercat.transform.position.x;
+		for (int i = 0; i < 10000 && meercat.transform.position.x == x; i++) {
+			Engine.Frame ();
+		}
+		bool left = meercat.left;
+		meercat.transform.position = new Vector3 (left ? -15.5f : 15.5f, -1, -1);
+		Engine.Run (0.2f);
+		Assert.Equal (!left, meercat.left);
+		Assert.InRange (meercat.transform.position.x, -15.6f, 15.6f);
 	}
 
 	[Fact]
