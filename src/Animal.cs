@@ -85,9 +85,8 @@ public class Animal : MonoBehaviour
 			// walk never leave their start state here.
 			counter += Time.deltaTime;
 			if (counter > counterStop) {
-				// A new state is drawn only when none is pending, so a tap's Interaction is kept;
-				// a pending Walk is kept too.
-				if (nextState == currentState && nextState != AnimalManager.State.Walking) {
+				// A new state is drawn only when none is pending, so a tap's Interaction is kept.
+				if (nextState == currentState) {
 					nextState = AnimalManager.Instance.StateMachine (currentState);
 				}
 						

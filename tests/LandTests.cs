@@ -180,6 +180,23 @@ public class LandTests
 	}
 
 	[Fact]
+	public void WalkerDrawsANewStateAfterItsWalkAndWalksAgain ()
+	{
+		Play.Enter ("Snow", "Barmark", "Skog");
+		Animator meercat = Play.Get<Animal> ("MeercatBarmark(Clone)").animator;
+		int walks = 0;
+		bool walking = false;
+		for (int i = 0; i < 100000 && walks < 2; i++) {
+			Engine.Frame ();
+			if (meercat.GetBool ("walking") && !walking) {
+				walks++;
+			}
+			walking = meercat.GetBool ("walking");
+		}
+		Assert.Equal (2, walks);
+	}
+
+	[Fact]
 	public void ReturnHubFadesOutToTheHubWhereTheMachinesStoneShows ()
 	{
 		Play.Enter ("Snow", "Barmark", "Skog");
