@@ -74,4 +74,9 @@ public class AnimCol : MonoBehaviour
 	{
 		transform.parent.GetComponent<Animal> ().Collision (col.collider.name, false);
 	}
+
+	void OnTriggerExit2D (Collider2D col)
+	{
+		transform.parent.GetComponent<Animal> ().Collision (col.name, false);
+	}
 }

@@ -132,9 +132,8 @@ public class Animal : MonoBehaviour
 						
 					if (nextState == AnimalManager.State.Action) {
 						animator.SetTrigger ("action");	
+						actionSound.Play ();
 					}
-					// The action sound plays on every state change, not only when entering Action.
-					actionSound.Play ();
 						
 					if (nextState == AnimalManager.State.Walking) {
 						// 0 means left, 1 means right.
@@ -158,7 +157,9 @@ public class Animal : MonoBehaviour
 			// applies when currentState is Walk.
 			if (animator.GetCurrentAnimatorStateInfo (0).IsTag ("walk") || animator.GetCurrentAnimatorStateInfo (0).IsTag ("walkend")) {
 				Move ();
-				walkingSound.Play ();
+				if (!walkingSound.isPlaying) {
+					walkingSound.Play ();
+				}
 			}
 
 			if (animator.GetCurrentAnimatorStateInfo (0).IsTag ("walkend")) {

@@ -16,8 +16,8 @@ public class Anteater : Animal
 		counterStop = Random.Range (4, 11);
 		speed = Random.Range (2, 4);
 		
-		// Random.Range(0, 1) with ints always returns 0, so it always starts facing left.
-		int randomint = Random.Range (0, 1);
+		// Random.Range(0, 2) with ints gives 0 or 1, so it starts facing left or right.
+		int randomint = Random.Range (0, 2);
 		if (randomint == 0) {
 			animator.SetBool ("left", true);
 			left = true;

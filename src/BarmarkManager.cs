@@ -183,7 +183,7 @@ public class BarmarkManager : LandBase {
 		if(rightLand == "Kalhygge" || leftLand == "Kalhygge") {
 			
 			
-			if (rightLand == "Kalhygge" && rightMachineOn && machineOn) {
+			if (rightLand == "Kalhygge") {
 				if(rightMachineOn && machineOn) {
 					WindSnow.SetActive(true);
 				}
@@ -191,7 +191,7 @@ public class BarmarkManager : LandBase {
 					WindSnow.SetActive(false);
 				}
 			}
-			else if (leftLand == "Kalhygge" && leftMachineOn && machineOn) {
+			else if (leftLand == "Kalhygge") {
 				if(leftMachineOn && machineOn) {
 					WindSnow.SetActive(true);
 				}

@@ -176,9 +176,8 @@ public class GameStateManager : MonoBehaviour {
 			}
 		}
 		if (!repScuccess) {
-			// All slots are full, so a random slot is overwritten; Range(0, 9) with int bounds
-			// gives 0 to 8, so slot 9 is never replaced.
-			int randem = Random.Range (0, 9);
+			// All slots are full, so a random slot is overwritten.
+			int randem = Random.Range (0, flowers.GetLength (2));
 			RemoveFlower(land, flowerID, randem);
 			flowers [land, flowerID, randem] = position;
 			Object flowerObj = Resources.Load ("Flowers/" + flowerID.ToString ());

@@ -56,9 +56,8 @@ public class GroundClickBerg : MonoBehaviour {
 		Vector2 testMagnitude = Vector2.zero;
 		for(int i = 0; i < paths.GetLength(0); i++){
 			testMagnitude = reach - paths [i];
-			// A zero vector doubles as "nothing chosen yet", so a point lying exactly on the click
-			// is treated as unset and can be replaced by a farther one.
-			if(currentBest == Vector2.zero || testMagnitude.magnitude < currentBest.magnitude){
+			// The first point is taken as it is; a later one only when it lies nearer.
+			if(i == 0 || testMagnitude.magnitude < currentBest.magnitude){
 				reachNumber = i;
 				currentBest = testMagnitude;
 			}
@@ -71,7 +70,7 @@ public class GroundClickBerg : MonoBehaviour {
 		Vector2 playerPos = (Vector2)GameObject.Find ("Player(Clone)").transform.position;
 		for(int i = 0; i < paths.GetLength(0); i++){
 			testMagnitudePlayer = playerPos - paths [i];
-			if(currentBestPlayer == Vector2.zero || testMagnitudePlayer.magnitude < currentBestPlayer.magnitude){
+			if(i == 0 || testMagnitudePlayer.magnitude < currentBestPlayer.magnitude){
 				playerNumber = i;
 				currentBestPlayer = testMagnitudePlayer;
 			}

@@ -12,11 +12,11 @@ public class Hedgehog : Animal
 		currentState = AnimalManager.State.Idle;
 		nextState = currentState;
 		
-		// Checks every 7 to 12 seconds; the speed is 2 or 3 and it always starts facing left.
+		// Checks every 7 to 12 seconds; the speed is 2 or 3 and it starts facing left or right.
 		counterStop = Random.Range (7, 13);
 		speed = Random.Range (2, 4);
 		
-		int randomint = Random.Range (0, 1);
+		int randomint = Random.Range (0, 2);
 		if (randomint == 0) {
 			animator.SetBool ("left", true);
 			left = true;

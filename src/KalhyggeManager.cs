@@ -117,17 +117,16 @@ public class KalhyggeManager : LandBase{
 		if (rightLand == "Dessert" || leftLand == "Dessert") {
 			if (rightLand == "Dessert") {
 				Fog.SetActive (rightMachineOn);
-				// rightLand or leftLand equal "Dessert" here, so this check needs a Kalhygge
-				// neighbour on the other side.
-				if(rightLand == "Kalhygge" && rightMachineOn || leftLand == "Kalhygge" && leftMachineOn)
+				// This land's machine is the wind; it blows the fog while the fog shows.
+				if(rightMachineOn)
 				{
-					Fog.GetComponentInChildren<Animator>().SetBool(Animator.StringToHash("Wind"), true);
+					Fog.GetComponentInChildren<Animator>().SetBool(Animator.StringToHash("Wind"), machineOn);
 				}
 			} else if (leftLand == "Dessert") {
 				Fog.SetActive (leftMachineOn);
-				if(rightLand == "Kalhygge" && rightMachineOn || leftLand == "Kalhygge" && leftMachineOn)
+				if(leftMachineOn)
 				{
-					Fog.GetComponentInChildren<Animator>().SetBool(Animator.StringToHash("Wind"), true);
+					Fog.GetComponentInChildren<Animator>().SetBool(Animator.StringToHash("Wind"), machineOn);
 				}
 			} 
 		}
@@ -163,12 +162,12 @@ public class KalhyggeManager : LandBase{
 		if (rightLand == "Mineral" || leftLand == "Mineral") {
 			if (rightLand == "Mineral") {
 				Drill.SetActive (rightMachineOn);
-				// Mineral also toggles AMTree; when both Barmark and Mineral are neighbours, this
-				// later block decides the tree.
-				AMTree.SetActive(!rightMachineOn);
+				// Mineral's drill also removes AMTree, as the snow of a running Barmark on the other
+				// side does.
+				AMTree.SetActive(!rightMachineOn && !(leftLand == "Barmark" && leftMachineOn));
 			} else if (leftLand == "Mineral") {
 				Drill.SetActive (leftMachineOn);
-				AMTree.SetActive(!leftMachineOn);
+				AMTree.SetActive(!leftMachineOn && !(rightLand == "Barmark" && rightMachineOn));
 			}
 		}
 

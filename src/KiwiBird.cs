@@ -12,12 +12,12 @@ public class KiwiBird : Animal
 		currentState = AnimalManager.State.Idle;
 		nextState = currentState;
 
-		// Checks every 4 to 9 seconds; Action is replaced by Idle, and it always starts facing
-		// left.
+		// Checks every 4 to 9 seconds; Action is replaced by Idle, and it starts facing left or
+		// right.
 		counterStop = Random.Range (4, 10);
 		speed = Random.Range (2, 4);
 		
-		int randomint = Random.Range (0, 1);
+		int randomint = Random.Range (0, 2);
 		if (randomint == 0) {
 			animator.SetBool ("left", true);
 			left = true;

@@ -13,10 +13,10 @@ public class Monkey : Animal
 		nextState = currentState;
 		
 		counterStop = Random.Range (7, 13);
-		// Checks every 7 to 12 seconds; the speed is 2 or 3 and it always starts facing left.
+		// Checks every 7 to 12 seconds; the speed is 2 or 3 and it starts facing left or right.
 		speed = Random.Range (2, 4);
 		
-		int randomint = Random.Range (0, 1);
+		int randomint = Random.Range (0, 2);
 		if (randomint == 0) {
 			animator.SetBool ("left", true);
 			left = true;

@@ -93,6 +93,22 @@ public class AnimalTests
 	}
 
 	[Fact]
+	public void AnimalIsDrawnBehindOnlyWhileInsideAboveMiddleground ()
+	{
+		Meercat meercat = MakeAnimal<Meercat> ();
+		Renderer look = meercat.gameObject.AddComponent<Renderer> ();
+		GameObject near = new GameObject ("AnimCol");
+		near.transform.parent = meercat.transform;
+		near.AddComponent<Collider2D> ();
+		near.AddComponent<AnimCol> ();
+		Collider2D above = Touch ("Above Middleground", Vector3.zero);
+		Assert.Equal ("AnimalBehind", look.sortingLayerName);
+		above.transform.position = new Vector3 (5, 0, 0);
+		Engine.Frame ();
+		Assert.Equal ("AnimalAbove", look.sortingLayerName);
+	}
+
+	[Fact]
 	public void EndedAnimalIsDestroyedOnceItsEndAnimationPlays ()
 	{
 		Meercat meercat = MakeAnimal<Meercat> ();

@@ -93,7 +93,7 @@ public class LandTests
 	[Fact]
 	public void LeverSwitchesTheMachineOnAndOff ()
 	{
-		Play.Enter ("Snow", "Kalhygge", "Skog");
+		Play.Enter ("Snow", "Kalhygge", "Dessert", "001");
 		Animator player = Play.Get<PlayerMovement> ("Player(Clone)").animator;
 		Play.Do ("click Lever", "wait 0.04");
 		Assert.True (Play.State.machineStates [1]);
@@ -101,12 +101,19 @@ public class LandTests
 		Assert.Contains ("turnon", player.triggers);
 		Assert.True (Shown ("Wind"));
 		Assert.True (Play.Get<Animator> ("PaperPlaneParent").GetBool ("go"));
+		Assert.True (Play.Get<Animator> ("Fog").GetBool ("Wind"));
 
 		Play.Do ("click Lever", "wait 0.04");
 		Assert.False (Play.State.machineStates [1]);
 		Assert.Contains ("turnoff", player.triggers);
 		Assert.False (Shown ("Wind"));
 		Assert.False (Play.Get<Animator> ("PaperPlaneParent").GetBool ("go"));
+		Assert.False (Play.Get<Animator> ("Fog").GetBool ("Wind"));
+
+		// Barmark's wind snow goes with Barmark's own machine.
+		Play.Enter ("Berg", "Barmark", "Kalhygge", "111");
+		Play.Do ("click Lever", "wait 0.04");
+		Assert.False (Shown ("WindSnow"));
 	}
 
 	[Fact]
@@ -237,6 +244,19 @@ public class LandTests
 		Assert.True (top > -2.2f);
 		Assert.True (Player.GetComponent<Collider2D> ().OverlapPoint (target));
 		Assert.False (Play.Get<PlayerMovement> ("Player(Clone)").animator.GetBool ("walking"));
+
+		// From a stand exactly on path5, a click on path8 goes up over path6 and path7 and stops at path8.
+		Player.position = Play.Find ("path5").transform.position + new Vector3 (0, 0, -2);
+		target = Play.Find ("path8").transform.position;
+		top = -5;
+		WalkTo (target.x, target.y, 0);
+		for (int i = 0; i < 1000; i++) {
+			Engine.Frame ();
+			top = Math.Max (top, Player.position.y);
+		}
+		Assert.True (top > -2.4f);
+		Assert.True (Player.GetComponent<Collider2D> ().OverlapPoint (target));
+		Assert.True (Player.position.x < target.x);
 	}
 
 	[Fact]
