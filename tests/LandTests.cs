@@ -21,6 +21,18 @@ public class LandTests
 		Engine.Run (seconds);
 	}
 
+	// Clicks the target, runs 20 s and gives the highest y the player reached.
+	static float HighestOnTheWayTo (Vector3 target)
+	{
+		float top = -5;
+		WalkTo (target.x, target.y, 0);
+		for (int i = 0; i < 1000; i++) {
+			Engine.Frame ();
+			top = Math.Max (top, Player.position.y);
+		}
+		return top;
+	}
+
 	static bool Shown (string name)
 	{
 		Assert.Contains (Engine.objects, o => o.name == name);
@@ -235,26 +247,14 @@ public class LandTests
 	{
 		Play.Enter ("Snow", "Berg", "Skog");
 		Vector3 target = Play.Find ("path20").transform.position;
-		float top = -5;
-		WalkTo (target.x, target.y, 0);
-		for (int i = 0; i < 1000; i++) {
-			Engine.Frame ();
-			top = Math.Max (top, Player.position.y);
-		}
-		Assert.True (top > -2.2f);
+		Assert.True (HighestOnTheWayTo (target) > -2.2f);
 		Assert.True (Player.GetComponent<Collider2D> ().OverlapPoint (target));
 		Assert.False (Play.Get<PlayerMovement> ("Player(Clone)").animator.GetBool ("walking"));
 
 		// From a stand exactly on path5, a click on path8 goes up over path6 and path7 and stops at path8.
 		Player.position = Play.Find ("path5").transform.position + new Vector3 (0, 0, -2);
 		target = Play.Find ("path8").transform.position;
-		top = -5;
-		WalkTo (target.x, target.y, 0);
-		for (int i = 0; i < 1000; i++) {
-			Engine.Frame ();
-			top = Math.Max (top, Player.position.y);
-		}
-		Assert.True (top > -2.4f);
+		Assert.True (HighestOnTheWayTo (target) > -2.4f);
 		Assert.True (Player.GetComponent<Collider2D> ().OverlapPoint (target));
 		Assert.True (Player.position.x < target.x);
 	}
