@@ -219,14 +219,12 @@ public class GameStateManager : MonoBehaviour {
 	public void LoadLand(string land)
 	{
 		// The "hub" branch does not return, so the loop below still runs over the lands.
-		bool landExists = true;
 		if (land == "hub") {
 			AnimalManager.Instance.ChangeLand ();
 			Application.LoadLevel ("Hub");
 		}
 		for (int i = 0; i < lands.GetLength (0); i++) {
 			if(lands[i] == land){
-				landExists = false;
 				currentLandNumber = i;
 				AnimalManager.Instance.ChangeLand ();
 				Application.LoadLevel(land);

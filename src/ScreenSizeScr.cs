@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class ScreenSizeScr : MonoBehaviour
 {
-	static Camera cam;
 	static Camera backgroundCam;
 	
 	/// <summary>

@@ -9,8 +9,6 @@ public class StartManager : MonoBehaviour {
 	private int KN1;
 	private int KN2;
 
-	private static Dictionary<string, int> i;
-
 	// Use this for initialization
 	void Start ()
 	{

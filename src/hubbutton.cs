@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class hubbutton : MonoBehaviour {
 
-	public 	hubbutton()
-	{
-
-	}
-	
 	void OnMouseDown()
 	{
 		GameStateManager.Instance.LoadLand("hub");
