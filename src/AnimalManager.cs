@@ -92,10 +92,10 @@ public class AnimalManager : MonoBehaviour
 	// Same as above but takes a string for animal type - needed for "king" animals
 	public void SpawnSetAnimal(string animal, bool walkIn) {
 		string land = GameStateManager.Instance.GetCurrentLand(0);
-		ActiveAnimals[animal.ToString()+land] = Resources.LoadAll("Animals/"+animal.ToString()+"/"+land+"/");
+		ActiveAnimals[animal+land] = Resources.LoadAll("Animals/"+animal+"/"+land+"/");
 		//Creates all the animals if there are any
 
-		if (ActiveAnimals[animal.ToString()+land] != null
+		if (ActiveAnimals[animal+land] != null
             && GameStateManager.Instance.GetKing(0) != "Warthog" 
             && GameStateManager.Instance.GetKing(0) != "Peacock" 
             && GameStateManager.Instance.GetKing(0) != "Salamander"
@@ -105,8 +105,8 @@ public class AnimalManager : MonoBehaviour
             && GameStateManager.Instance.GetKing(0) != "Platypus"
             && GameStateManager.Instance.GetKing(0) != "Reindeer") {
             
-			for (int i = 0; i < ActiveAnimals[animal.ToString()+land].GetLength(0); i++) {
-				GameObject instantiatedAnimal = (GameObject)Instantiate(ActiveAnimals[animal.ToString()+land][i]);
+			for (int i = 0; i < ActiveAnimals[animal+land].GetLength(0); i++) {
+				GameObject instantiatedAnimal = (GameObject)Instantiate(ActiveAnimals[animal+land][i]);
 				if (walkIn) {
 					instantiatedAnimal.GetComponent<Animal>().WalkIn(i);
 				}
@@ -138,7 +138,7 @@ public class AnimalManager : MonoBehaviour
 		string land = GameStateManager.Instance.GetCurrentLand(0);
 		// While one of the listed kings is set, the set is neither ended nor dropped from the
 		// dictionary.
-		if (ActiveAnimals.ContainsKey(animal.ToString()+land) 
+		if (ActiveAnimals.ContainsKey(animal+land) 
 			&& GameStateManager.Instance.GetKing(0) != "Warthog"
 			&& GameStateManager.Instance.GetKing(0) != "Peacock"
 			&& GameStateManager.Instance.GetKing(0) != "Salamander"
@@ -148,11 +148,11 @@ public class AnimalManager : MonoBehaviour
 			&& GameStateManager.Instance.GetKing(0) != "Platypus"
 			&& GameStateManager.Instance.GetKing(0) != "Reindeer") {
 			
-			for (int i = 0; i < ActiveAnimals[animal.ToString()+land].GetLength(0); i++) {
-				GameObject animalObject = GameObject.Find(ActiveAnimals[animal.ToString()+land][i].name+"(Clone)");
+			for (int i = 0; i < ActiveAnimals[animal+land].GetLength(0); i++) {
+				GameObject animalObject = GameObject.Find(ActiveAnimals[animal+land][i].name+"(Clone)");
 				animalObject.GetComponent<Animal>().End();
 			}
-			ActiveAnimals.Remove(animal.ToString()+land);
+			ActiveAnimals.Remove(animal+land);
 		}
 	}
 	

@@ -67,7 +67,7 @@ public class GroundClickBerg : MonoBehaviour {
 		Vector2 currentBestPlayer = Vector2.zero;
 		Vector2 testMagnitudePlayer = Vector2.zero;
 		// No null check here, unlike GroundClick; the player clone must exist.
-		Vector2 playerPos = (Vector2)GameObject.Find ("Player(Clone)").transform.position;
+		Vector2 playerPos = GameObject.Find ("Player(Clone)").transform.position;
 		for(int i = 0; i < paths.GetLength(0); i++){
 			testMagnitudePlayer = playerPos - paths [i];
 			if(i == 0 || testMagnitudePlayer.magnitude < currentBestPlayer.magnitude){
