@@ -8,6 +8,7 @@ public class GameStateTests
 	static GameStateManager NewState (params string[] kings)
 	{
 		Engine.Reset ();
+		Random.InitState (1);
 		GameStateManager state = GameStateManager.Instance;
 		state.SetStartStates (kings, new[] { "Cave", "Snow", "Berg", "Barmark", "Dessert" }, 0);
 		return state;
